@@ -895,10 +895,7 @@ namespace BradeVel.Drivers.CANOPENS
 					if(a.Length <= 32 && m_api.StringToDeviceItem(u, a, out pByte, bFlag) == 0 &&
 						m_api.DeviceItemToString(u, pByte, out a, bFlag) == 0)
 					{
-						// System-device addresses are validated but never written back to
-						// dev,address.
-						if(this.Group != "guidsystemdevice")
-							m_api["dev,address"] = a;
+						m_api["dev,address"] = a;
 						return 0;
 					}
 					EditAddress.SelectAll();
@@ -940,10 +937,10 @@ namespace BradeVel.Drivers.CANOPENS
 							{
                                 int nLength = m_api.DeviceAddressPrefixIndex(u, ustmpDC);
                                 // For bit items the digits between the area prefix and the
-                                // position given by DeviceAddressPrefixIndex are parsed; a
-                                // non-numeric slice throws into the catch.
+                                // dot at DeviceAddressPrefixIndex are parsed, then the bit after
+                                // the dot; a non-numeric slice throws into the catch.
                                 unDomainType = uint.Parse(a.Substring(ComBoSelectTyep.Length, nLength - ComBoSelectTyep.Length));
-                                uint.Parse(a.Substring(ComBoSelectTyep.Length + nLength + 1));
+                                uint.Parse(a.Substring(nLength + 1));
 							}
 							else
 								unDomainType = uint.Parse(a.Substring(ComBoSelectTyep.Length));
@@ -967,12 +964,9 @@ namespace BradeVel.Drivers.CANOPENS
 										}
 									}
 								}
-								else
+								if(ustmpDC == 0x60)
 								{
-									if(ustmpDC == 0x60)
-									{
-										this.comboBox1.SelectedIndex = (int)unDomainType;
-									}
+									this.comboBox1.SelectedIndex = (int)unDomainType;
 								}
 								
 								ComboDeviceType.Text = ComBoSelectTyep;
@@ -980,10 +974,9 @@ namespace BradeVel.Drivers.CANOPENS
 								if(bFlag)
 								{
                                     string[] items = a.Split('.');
-                                    // Bit addresses are shown as the third and fourth
-                                    // dot-separated parts, so the loaded string needs at least
-                                    // three dots or indexing throws.
-                                    EditAddress.Text = items[2] + '.' + items[3];
+                                    // Bit addresses are shown as the address after the area
+                                    // prefix, a dot and the bit: "012.3" for "%IX012.3".
+                                    EditAddress.Text = items[0].Substring(ComBoSelectTyep.Length) + '.' + items[1];
 								}
 								else
 									EditAddress.Text = a.Substring(ComBoSelectTyep.Length);
