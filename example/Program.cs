@@ -57,7 +57,6 @@ static class Program
 			control.m_api = api;
 			Button ok = new Button();
 			ok.Text = "OK";
-			ok.Name = "OK";
 			ok.SetBounds(control.Width - 88, control.Height + 8, 80, 25);
 			ok.Click += delegate
 			{

@@ -74,7 +74,8 @@ namespace BradeVel.BaseClasses.EditDriver
 		private static List<Area> Areas(ushort usModel, bool bBit)
 		{
 			List<Area> areas = new List<Area>();
-			if (usModel == (ushort)CANopensDef.CANOPENS_PLC_MODEL.XGK_XGR_8BIT)
+			bool bCANopen = usModel == (ushort)CANopensDef.CANOPENS_PLC_MODEL.XGK_XGR_8BIT;
+			if (bCANopen)
 			{
 				areas.Add(new Area("2000H", 0x80, 0, 127));
 				areas.Add(new Area("2010H", 0x80, 128, 127));
@@ -93,7 +94,7 @@ namespace BradeVel.BaseClasses.EditDriver
 			for (int i = 0; i < CANopensDef.DOMAIN_OBJECTS.Length; i++)
 			{
 				string prefix;
-				if (usModel == (ushort)CANopensDef.CANOPENS_PLC_MODEL.XGK_XGR_8BIT)
+				if (bCANopen)
 					prefix = Convert.ToString(CANopensDef.DOMAIN_OBJECTS[i], 16) + 'H';
 				else
 					prefix = bBit ? CANopensDef.IEC_ADDR_FOR_DOMAIN_BIT[i] : CANopensDef.IEC_ADDR_FOR_DOMAIN_WORD[i];
