@@ -298,7 +298,7 @@ namespace BradeVel.Drivers.CANOPENS
             }
             else
             {
-                errorProvider1.Dispose();
+                errorProvider1.SetError(cbSpeed, "");
             }
         }
     }

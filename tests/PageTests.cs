@@ -39,6 +39,10 @@ public class PortPageTests
 		ErrorProvider warning = (ErrorProvider)typeof(PortGMUControl).GetField("errorProvider1",
 			System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(page);
 		Assert.StartsWith("Auto baud rate", warning.GetError(speed));
+		speed.SelectedIndex = 3;
+		Assert.Equal("", warning.GetError(speed));
+		speed.SelectedIndex = 6;
+		Assert.StartsWith("Auto baud rate", warning.GetError(speed));
 	}
 
 	[Fact]
