@@ -486,7 +486,7 @@ namespace BradeVel.Drivers.CANOPENS
 						// The summary takes the first four characters as the index, which assumes
 						// a four-digit hex index.
 						AddSummary(string.Format("[{0}],{1}", "node", "domain" + i.ToString().PadLeft(2, '0')), m_api[string.Format("[{0}],{1}", "node", "domain" + i.ToString().PadLeft(2, '0'))].ToString().Substring(0,4));
-						AddSummary(m_RM.GetString("Length"), uint.Parse(m_api[string.Format("[{0}],{1}", "node", "domain" + i.ToString().PadLeft(2, '0'))].ToString().Substring(6)).ToString());
+						AddSummary(m_RM.GetString("Length"), uint.Parse(m_api[string.Format("[{0}],{1}", "node", "domain" + i.ToString().PadLeft(2, '0'))].ToString().Substring(5)).ToString());
 					}
 				}
                 UpdateCustomListView(false);
@@ -649,6 +649,7 @@ namespace BradeVel.Drivers.CANOPENS
 				}
 				else
 					m_alCustomConfig.Insert(index, stCustomConfig);
+				entryForm.Dispose();
 			}
 			else
 			{

@@ -66,7 +66,7 @@ public class SummaryTests
 	[Fact]
 	public void ListsPortAndNodeSettings()
 	{
-		DriverApi api = Host.Api("[node],model=1", "[node],domaincnt=02", "[node],domain02=2201,0100");
+		DriverApi api = Host.Api("[node],model=1", "[node],domaincnt=02", "[node],domain02=2201,1000");
 		DriverControl port = new PortGMUControl();
 		DriverControl node = new MachineGMUControl();
 		foreach (DriverControl page in new DriverControl[] { port, node })
@@ -77,6 +77,6 @@ public class SummaryTests
 		}
 		Assert.Equal(new object[] { "Slave node ID: 1", "Baud rate: 500Kbps" }, port.m_Summary.ToArray());
 		Assert.Equal(new object[] { "Address mode: IEC61131", "Domain object count: 2", "Object index: 2200", "Length: 20",
-			"Object index: 2201", "Length: 100" }, node.m_Summary.ToArray());
+			"Object index: 2201", "Length: 1000" }, node.m_Summary.ToArray());
 	}
 }
