@@ -761,7 +761,7 @@ namespace BradeVel.Drivers.CANOPENS
 			}
 			// UpdateData(true) goes through DoDataExchange(true), where zero means the address was
 			// accepted and stored.
-			if (EditAddress.Text.Length <= 0 || UpdateData(true) != 0)
+			if ((ComboDeviceType.Text != "DG" && EditAddress.Text.Length <= 0) || UpdateData(true) != 0)
 			{
 				EditAddress.SelectAll();
 				EditAddress.Focus();
@@ -782,9 +782,8 @@ namespace BradeVel.Drivers.CANOPENS
 
 			try
 			{
-				// A missing or non-uint domain count leaves the value at zero; the cast failure is
-				// swallowed.
-				unMaxDomains = (uint)m_api[string.Format("[node],{0}", "domaincnt")];
+				// A missing or non-numeric domain count leaves the value at zero.
+				unMaxDomains = uint.Parse(m_api[string.Format("[node],{0}", "domaincnt")].ToString());
 			}
 			catch 
 			{}
@@ -800,9 +799,9 @@ namespace BradeVel.Drivers.CANOPENS
 			ComboBox objComboDeviceType = (ComboBox)ControlGet("ComboDeviceType");
 			int domain_obj = 0;
 			
-			// System devices list only the first domain object; bit and word lists always list
-			// eight, whatever the domain count.
-			uint cnt = (!sytemDevices) ? 8u : 1u;
+			// System devices list only the first domain object; bit and word lists list the
+			// configured domains.
+			uint cnt = (!sytemDevices) ? unMaxDomains : 1u;
 			for(uint i = 0 ; i < cnt ; i++)
 			{
 				if(usPLCModel == CANopensDef.CANOPENS_PLC_MODEL.XGK_XGR_8BIT)
@@ -870,7 +869,7 @@ namespace BradeVel.Drivers.CANOPENS
 				{
 					
 
-					if(ComboDeviceType.SelectedIndex == -1 || EditAddress.Text.Length <= 0)
+					if(ComboDeviceType.SelectedIndex == -1 || (ComboDeviceType.Text != "DG" && EditAddress.Text.Length <= 0))
 					{
 						return 0xFFFFFFFF;
 					}
@@ -926,14 +925,15 @@ namespace BradeVel.Drivers.CANOPENS
 							// 128 or more selects the second object of the pair (2010H or 2110H).
 							ushort ustmpDA = pByteRel[4];
 
-							// Null when the code is not in m_Tbl; the Length reads below then
-							// throw, and the catch returns failure rather than the default
-							// address.
+							// Null when the code is not in m_Tbl; the item then falls through to
+							// the default address below.
 							string ComBoSelectTyep = (string)m_Tbl[(int)ustmpDC];
 
 							uint unDomainType;
 
-							if(bFlag)
+							if(ComBoSelectTyep == null)
+								unDomainType = 0;
+							else if(bFlag)
 							{
                                 int nLength = m_api.DeviceAddressPrefixIndex(u, ustmpDC);
                                 // For bit items the digits between the area prefix and the

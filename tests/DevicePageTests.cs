@@ -8,9 +8,9 @@ using Xunit;
 public class DevicePageTests
 {
 	// As the host opens the address dialog: dev,model from [node],model, then Group, then load.
-	static DeviceControl Open(string model, string group, string address, out DriverApi api)
+	static DeviceControl Open(string model, string group, string address, out DriverApi api, string domains = "01")
 	{
-		api = Host.Api("[node],model=" + model);
+		api = Host.Api("[node],model=" + model, "[node],domaincnt=" + domains);
 		api["dev,model"] = api["[node],model"];
 		api["dev,address"] = address;
 		return Host.Open(new DeviceControl(), api, group);
@@ -61,9 +61,9 @@ public class DevicePageTests
 		DriverApi api;
 		string[] domains = Enumerable.Range(0, 8).Select(i => (0x2200 + i).ToString("x") + "H").ToArray();
 		Assert.Equal(new[] { "2000H", "2010H", "2100H", "2110H" }.Concat(domains),
-			Host.Get<ComboBox>(Open("0", "guibitdevice", "", out api), "ComboDeviceType").Items.Cast<string>());
+			Host.Get<ComboBox>(Open("0", "guibitdevice", "", out api, "08"), "ComboDeviceType").Items.Cast<string>());
 		Assert.Equal(new[] { "%IW", "%QW", "DG" }.Concat(Enumerable.Range(0, 8).Select(i => "%M" + i + "W")),
-			Host.Get<ComboBox>(Open("1", "guiworddevice", "", out api), "ComboDeviceType").Items.Cast<string>());
+			Host.Get<ComboBox>(Open("1", "guiworddevice", "", out api, "08"), "ComboDeviceType").Items.Cast<string>());
 		Assert.Equal(new[] { "%M0W" },
 			Host.Get<ComboBox>(Open("1", "guidsystemdevice", "", out api), "ComboDeviceType").Items.Cast<string>());
 	}
@@ -73,7 +73,9 @@ public class DevicePageTests
 	[InlineData("0", "guiworddevice", "2110H127", "2110H 127")]
 	[InlineData("0", "guiworddevice", "DG004", "DG DG004")]
 	[InlineData("0", "guidsystemdevice", "2200H009", "2200H 009")]
-	// What does not parse, or is not a system device on the system page, loads the default.
+	// What does not parse, is in a domain the node does not have, or is not a system device on the
+	// system page, loads the default.
+	[InlineData("0", "guiworddevice", "2203H005", "2000H 000")]
 	[InlineData("0", "guibitdevice", "2000H128.0", "2000H 000.0")]
 	[InlineData("0", "guidsystemdevice", "2000H001", "2200H 000")]
 	public void LoadsAStoredAddress(string model, string group, string address, string shown)
@@ -87,6 +89,8 @@ public class DevicePageTests
 	{
 		DriverApi api;
 		DeviceControl page = Open("0", "guiworddevice", "DG004", out api);
+		// DG takes its entry from the list, so the hidden address box may be empty.
+		Host.Click(page, "BtnClr");
 		Host.Get<ComboBox>(page, "comboBox1").SelectedIndex = 2;
 		Host.Click(page, "BtnEnt");
 		Assert.Equal("DG002", api["dev,address"]);
