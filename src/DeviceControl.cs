@@ -47,12 +47,9 @@ namespace BradeVel.Drivers.CANOPENS
 			// Index 0 is set before the handler is attached, so this does not run the DG
 			// visibility switch.
 			this.comboBox1.SelectedIndex = 0;
-			ComboBox objComboDeviceType = (ComboBox)ControlGet("ComboDeviceType");
-			TextBox objEditAddress = (TextBox)ControlGet("EditAddress");
-			objComboDeviceType.SelectedIndexChanged += new EventHandler(this.ComboDeviceType_SelectedIndexChanged);
+			this.ComboDeviceType.SelectedIndexChanged += new EventHandler(this.ComboDeviceType_SelectedIndexChanged);
 			// m_Tbl maps device codes to the area prefixes shown in ComboDeviceType.
 			m_Tbl = new Hashtable();
-			m_Tbl.Clear();
 		}
 		#endregion
 
@@ -565,13 +562,13 @@ namespace BradeVel.Drivers.CANOPENS
 			set
 			{
 				// dev,model must hold a numeric string; a null or non-numeric value throws here.
-				UInt16 u = Convert.ToUInt16((string)m_api["dev,model"]);
-				string a = (string)m_api["dev,address"];
+				UInt16 usModel = Convert.ToUInt16((string)m_api["dev,model"]);
+				string strAddress = (string)m_api["dev,address"];
 				
 
 				// Runs before base.Group is set, so Group still returns the old value during this
 				// call. Each call adds items again, so setting Group twice duplicates the list.
-				ControlInitialize(value, u, a);
+				ControlInitialize(value, usModel, strAddress);
 
 				base.Group = value;
 			}
@@ -723,10 +720,10 @@ namespace BradeVel.Drivers.CANOPENS
 			{
 			int Start;
 			int Length;
-			string Text;
+			string strText;
 			Start = EditAddress.SelectionStart;
 			Length = EditAddress.SelectionLength;
-			Text = EditAddress.Text.ToString();
+			strText = EditAddress.Text;
 			// Nothing to delete with the caret at the start and no selection.
 			if (Length == 0 && Start == 0)
 			{
@@ -741,8 +738,8 @@ namespace BradeVel.Drivers.CANOPENS
 				Length = 1;
 				Start--;
 			}
-			Text = Text.Remove(Start, Length);
-			EditAddress.Text = Text;
+			strText = strText.Remove(Start, Length);
+			EditAddress.Text = strText;
 			EditAddress.Select(Start, 0);
 			EditAddress.Focus();
 			}
@@ -772,11 +769,11 @@ namespace BradeVel.Drivers.CANOPENS
 			}
 
 
-		/// <sumary>
+		/// <summary>
 		/// Get CANopen+ Device Table
-		/// </sumary> 
+		/// </summary> 
 
-		private void GetCustomConfigDevices(CANopensDef.CANOPENS_PLC_MODEL usPLCModel, bool bBitDevice, bool sytemDevices)
+		private void GetCustomConfigDevices(CANopensDef.CANOPENS_PLC_MODEL usPLCModel, bool bBitDevice, bool bSystemDevices)
 		{
 			uint unMaxDomains = 0;
 
@@ -795,34 +792,33 @@ namespace BradeVel.Drivers.CANOPENS
 			
 
 			// if you use CANopen+ module, use IEC Address for bit/word access
-			string strAddroadr;
-			ComboBox objComboDeviceType = (ComboBox)ControlGet("ComboDeviceType");
+			string strAddress;
 			int domain_obj = 0;
 			
 			// System devices list only the first domain object; bit and word lists list the
 			// configured domains.
-			uint cnt = (!sytemDevices) ? unMaxDomains : 1u;
+			uint cnt = (!bSystemDevices) ? unMaxDomains : 1u;
 			for(uint i = 0 ; i < cnt ; i++)
 			{
 				if(usPLCModel == CANopensDef.CANOPENS_PLC_MODEL.XGK_XGR_8BIT)
 				{
-					strAddroadr = Convert.ToString((int)CANopensDef.DOMAIN_OBJECTS[i], 16) + 'H';		
+					strAddress = Convert.ToString(CANopensDef.DOMAIN_OBJECTS[i], 16) + 'H';		
 				}
 				else
 				{
 					if(bBitDevice)
-						strAddroadr = CANopensDef.IEC_ADDR_FOR_DOMAIN_BIT[i];
+						strAddress = CANopensDef.IEC_ADDR_FOR_DOMAIN_BIT[i];
 					else
-						strAddroadr = CANopensDef.IEC_ADDR_FOR_DOMAIN_WORD[i];
+						strAddress = CANopensDef.IEC_ADDR_FOR_DOMAIN_WORD[i];
 
 				}
 
-				objComboDeviceType.Items.Add(strAddroadr);
+				ComboDeviceType.Items.Add(strAddress);
 
 				// Each listed entry is keyed by its device code so DoDataExchange can map a loaded
 				// item back to its combo text.
 				domain_obj = CANopensDef.DOMAIN_OBJECTS_DEVCODE[i];	
-				m_Tbl[domain_obj] = strAddroadr;
+				m_Tbl[domain_obj] = strAddress;
 			}
 		}
 
@@ -860,9 +856,8 @@ namespace BradeVel.Drivers.CANOPENS
 
 			try 
 			{
-				object obj = (object)m_api["dev,model"];
-				UInt16 u = Convert.ToUInt16(obj);
-				string a;
+				UInt16 usModel = Convert.ToUInt16(m_api["dev,model"]);
+				string strAddress;
 				bool bFlag;
 
 				if (bSave)
@@ -876,13 +871,13 @@ namespace BradeVel.Drivers.CANOPENS
 
 					if(this.ComboDeviceType.Text != "DG")
 					{
-						a = ComboDeviceType.Text + EditAddress.Text;
+						strAddress = ComboDeviceType.Text + EditAddress.Text;
 					}
 					else
 					{
 						// DG entries take their number from comboBox1's index, zero-padded with
 						// "00". Example: index 3 gives "DG003".
-						a = this.ComboDeviceType.Text + "00" + this.comboBox1.SelectedIndex.ToString();
+						strAddress = this.ComboDeviceType.Text + "00" + this.comboBox1.SelectedIndex.ToString();
 					}
 
 					bFlag = false;
@@ -891,10 +886,10 @@ namespace BradeVel.Drivers.CANOPENS
 	
 					// The address is parsed and then formatted back, so the stored string is the
 					// driver's normalised form, not the raw text typed.
-					if(a.Length <= 32 && m_api.StringToDeviceItem(u, a, out pByte, bFlag) == 0 &&
-						m_api.DeviceItemToString(u, pByte, out a, bFlag) == 0)
+					if(strAddress.Length <= 32 && m_api.StringToDeviceItem(usModel, strAddress, out pByte, bFlag) == 0 &&
+						m_api.DeviceItemToString(usModel, pByte, out strAddress, bFlag) == 0)
 					{
-						m_api["dev,address"] = a;
+						m_api["dev,address"] = strAddress;
 						return 0;
 					}
 					EditAddress.SelectAll();
@@ -902,84 +897,84 @@ namespace BradeVel.Drivers.CANOPENS
 				}
 				else
 				{
-					a = (string)m_api["dev,address"];
+					strAddress = (string)m_api["dev,address"];
 
 					bFlag = false;
 					if(this.Group == "guibitdevice")
 						bFlag = true;
 
-					if(a != null && m_api.StringToDeviceItem(u, a, out pByteRel, bFlag) == 0)
+					if(strAddress != null && m_api.StringToDeviceItem(usModel, strAddress, out pByteRel, bFlag) == 0)
 					{
 						// if not match, force system device domain device)
 						if((this.Group != "guidsystemdevice") || m_api.IsSystemDeviceItem(pByteRel))
 						{
-							m_api.DeviceItemToString(u, pByteRel, out a, bFlag);
+							m_api.DeviceItemToString(usModel, pByteRel, out strAddress, bFlag);
 
 							// Bytes 2 and 3 of the device item form the device code, low byte
 							// first; it is the key into m_Tbl. Example: bytes 0x80, 0x00 give
 							// 0x0080.
-							ushort ustmpDC = pByteRel[2];
-							ustmpDC |= (ushort)(pByteRel[3] << 8);
+							ushort usDevCode = pByteRel[2];
+							usDevCode |= (ushort)(pByteRel[3] << 8);
 
 							// Byte 4 is the address within the area; on the 8-bit model a value of
 							// 128 or more selects the second object of the pair (2010H or 2110H).
-							ushort ustmpDA = pByteRel[4];
+							ushort usDevAddress = pByteRel[4];
 
 							// Null when the code is not in m_Tbl; the item then falls through to
 							// the default address below.
-							string ComBoSelectTyep = (string)m_Tbl[(int)ustmpDC];
+							string strDeviceType = (string)m_Tbl[(int)usDevCode];
 
 							uint unDomainType;
 
-							if(ComBoSelectTyep == null)
+							if(strDeviceType == null)
 								unDomainType = 0;
 							else if(bFlag)
 							{
-                                int nLength = m_api.DeviceAddressPrefixIndex(u, ustmpDC);
+                                int nLength = m_api.DeviceAddressPrefixIndex(usModel, usDevCode);
                                 // For bit items the digits between the area prefix and the
                                 // dot at DeviceAddressPrefixIndex are parsed, then the bit after
                                 // the dot; a non-numeric slice throws into the catch.
-                                unDomainType = uint.Parse(a.Substring(ComBoSelectTyep.Length, nLength - ComBoSelectTyep.Length));
-                                uint.Parse(a.Substring(nLength + 1));
+                                unDomainType = uint.Parse(strAddress.Substring(strDeviceType.Length, nLength - strDeviceType.Length));
+                                uint.Parse(strAddress.Substring(nLength + 1));
 							}
 							else
-								unDomainType = uint.Parse(a.Substring(ComBoSelectTyep.Length));
+								unDomainType = uint.Parse(strAddress.Substring(strDeviceType.Length));
 
-							if((ComBoSelectTyep != null) && (ComBoSelectTyep != ""))
+							if((strDeviceType != null) && (strDeviceType != ""))
 							{
-								if(u == (ushort)CANopensDef.CANOPENS_PLC_MODEL.XGK_XGR_8BIT)
+								if(usModel == (ushort)CANopensDef.CANOPENS_PLC_MODEL.XGK_XGR_8BIT)
 								{
-									if(ustmpDC == 0x80 || ustmpDC == 0x81)
+									if(usDevCode == 0x80 || usDevCode == 0x81)
 									{
-										if(ustmpDA >= 128)
+										if(usDevAddress >= 128)
 										{
-											if(ustmpDC == 0x80)
+											if(usDevCode == 0x80)
 											{
-												ComBoSelectTyep = "2010H";
+												strDeviceType = "2010H";
 											}
 											else
 											{
-												ComBoSelectTyep = "2110H";
+												strDeviceType = "2110H";
 											}
 										}
 									}
 								}
-								if(ustmpDC == 0x60)
+								if(usDevCode == 0x60)
 								{
 									this.comboBox1.SelectedIndex = (int)unDomainType;
 								}
 								
-								ComboDeviceType.Text = ComBoSelectTyep;
+								ComboDeviceType.Text = strDeviceType;
 
 								if(bFlag)
 								{
-                                    string[] items = a.Split('.');
+                                    string[] items = strAddress.Split('.');
                                     // Bit addresses are shown as the address after the area
                                     // prefix, a dot and the bit: "012.3" for "%IX012.3".
-                                    EditAddress.Text = items[0].Substring(ComBoSelectTyep.Length) + '.' + items[1];
+                                    EditAddress.Text = items[0].Substring(strDeviceType.Length) + '.' + items[1];
 								}
 								else
-									EditAddress.Text = a.Substring(ComBoSelectTyep.Length);
+									EditAddress.Text = strAddress.Substring(strDeviceType.Length);
 
 								return 0;
 							}
@@ -987,20 +982,20 @@ namespace BradeVel.Drivers.CANOPENS
 					}
 
 					// if not match set default value
-					byte btDevTpye;
+					byte btDevType;
 
 					if(this.Group == "guidsystemdevice")
-						btDevTpye = (byte)0;
+						btDevType = 0;
 					else if(this.Group == "guibitdevice")
-						btDevTpye = (byte)1;
+						btDevType = 1;
 					else
-						btDevTpye = (byte)2;
+						btDevType = 2;
 
-					if(m_api.GetDefaultAddress(u, btDevTpye, out pByte) == 0)
+					if(m_api.GetDefaultAddress(usModel, btDevType, out pByte) == 0)
 					{
-						if(m_api.DeviceItemToString(u, pByte, out a, bFlag) == 0)
+						if(m_api.DeviceItemToString(usModel, pByte, out strAddress, bFlag) == 0)
 						{
-							m_api["dev,address"] = a;
+							m_api["dev,address"] = strAddress;
 							// Recurses once the default address is stored; if the default itself
 							// does not round-trip, the next call stores it again and recursion
 							// does not end.
