@@ -49,16 +49,16 @@ namespace BradeVel.Drivers.CANOPENS
 			m_TitleTbl[string.Format("[{0}],{1}", "node", "model")] = this.lbAddressMode.Text;
 
 			// [node],domaincnt
-			String m_Exe = string.Format("{0}.String", this.GetType().Namespace);
-			ResourceManager m_RM = new ResourceManager(m_Exe, Assembly.GetExecutingAssembly());
-			m_TitleTbl[string.Format("[{0}],{1}", "node", "domaincnt")] = m_RM.GetString("DomainCount");
+			String strResourceName = string.Format("{0}.String", this.GetType().Namespace);
+			ResourceManager resources = new ResourceManager(strResourceName, Assembly.GetExecutingAssembly());
+			m_TitleTbl[string.Format("[{0}],{1}", "node", "domaincnt")] = resources.GetString("DomainCount");
 
 			// Titles are registered for domain01 through domain08, matching the eight-object
 			// limit.
 			for (int i = 1; i < 9; i ++)
 			{
 				m_TitleTbl[string.Format("[{0}],domain", "node")
-					+ i.ToString().PadLeft(2, '0')] = m_RM.GetString("Object Index");
+					+ i.ToString().PadLeft(2, '0')] = resources.GetString("Object Index");
 			}
 
 			Group = "guimachinegmu";
@@ -417,34 +417,34 @@ namespace BradeVel.Drivers.CANOPENS
 		{
 			if (bSave)
 			{
-				string m_key;
-				string m_value;
+				string strKey;
+				string strValue;
 				int nCount = m_alCustomConfig.Count;
 				// The count is written as two digits, so 3 becomes "03".
-				m_value = nCount.ToString().PadLeft(2, '0');
-				m_api[string.Format("[{0}],{1}", "node", "domaincnt")] = m_value;
+				strValue = nCount.ToString().PadLeft(2, '0');
+				m_api[string.Format("[{0}],{1}", "node", "domaincnt")] = strValue;
 				// All eight slots are always written. Unused ones get the "----,----" placeholder
 				// so no stale entry remains.
 				for(int i = 0; i < 8; i++)
 				{
-					m_key = "domain" + (i + 1).ToString().PadLeft(2, '0');
+					strKey = "domain" + (i + 1).ToString().PadLeft(2, '0');
 					if(i < m_alCustomConfig.Count)
 					{
 						stCustomConfig = (CANOPENS_CUSTOM_CONFIG)m_alCustomConfig[i];
                         // Stored as hex index, a comma, then a four-digit decimal length. Index
                         // 1a2b with length 20 becomes "1a2b,0020".
-                        m_value = System.Convert.ToString(stCustomConfig.m_ulObjectIndex, 16) + ',';
-						m_value += System.Convert.ToString(stCustomConfig.m_usLength, 10).PadLeft(4, '0');
+                        strValue = System.Convert.ToString(stCustomConfig.m_ulObjectIndex, 16) + ',';
+						strValue += System.Convert.ToString(stCustomConfig.m_usLength, 10).PadLeft(4, '0');
 					}
 					else
-						m_value = "----,----";
+						strValue = "----,----";
 
-					m_api[string.Format("[{0}],{1}", "node", m_key)] = m_value;
+					m_api[string.Format("[{0}],{1}", "node", strKey)] = strValue;
 				}
 			}
 			else
 			{
-				string strDomain = m_api[string.Format("[{0}],{1}", "node", "domain" + 1.ToString().PadLeft(2, '0'))].ToString();
+				string strDomain = m_api[string.Format("[{0}],{1}", "node", "domain01")].ToString();
             
 				m_alCustomConfig.Clear();
                 // The last four characters of domain01 are read as its length. Above 512 the
@@ -454,14 +454,14 @@ namespace BradeVel.Drivers.CANOPENS
                 if ( uint.Parse(strDomain.Substring(strDomain.Length - 4)) <= 512 )
                 {
 					uint nDomainCount = GetDomainCnt();
-					string m_key;
-					string m_value;
+					string strKey;
+					string strValue;
                     for (int i = 0; i < nDomainCount; i++)
                     {
-                        m_key = "domain" + (i + 1).ToString().PadLeft(2, '0');
-                        m_value = m_api[string.Format("[{0}],{1}", "node", m_key)].ToString();
-                        stCustomConfig.m_ulObjectIndex = System.Convert.ToUInt32(m_value.Substring(0, m_value.IndexOf(',')), 16);
-                        stCustomConfig.m_usLength = System.Convert.ToUInt16(m_value.Substring(m_value.IndexOf(',') + 1), 10);
+                        strKey = "domain" + (i + 1).ToString().PadLeft(2, '0');
+                        strValue = m_api[string.Format("[{0}],{1}", "node", strKey)].ToString();
+                        stCustomConfig.m_ulObjectIndex = System.Convert.ToUInt32(strValue.Substring(0, strValue.IndexOf(',')), 16);
+                        stCustomConfig.m_usLength = System.Convert.ToUInt16(strValue.Substring(strValue.IndexOf(',') + 1), 10);
                         m_alCustomConfig.Add(stCustomConfig);
                     }
 				}
@@ -469,7 +469,7 @@ namespace BradeVel.Drivers.CANOPENS
 				{
 					// The list was just cleared, so the count is 0 and this is DOMAIN_OBJECTS[0]
 					// itself.
-					stCustomConfig.m_ulObjectIndex = (uint)CANopensDef.DOMAIN_OBJECTS[0] + uint.Parse(m_alCustomConfig.Count.ToString());
+					stCustomConfig.m_ulObjectIndex = CANopensDef.DOMAIN_OBJECTS[0] + (uint)m_alCustomConfig.Count;
 					stCustomConfig.m_usLength = 20;
 					m_alCustomConfig.Add(stCustomConfig);
 				}
@@ -479,14 +479,14 @@ namespace BradeVel.Drivers.CANOPENS
 					uint nCount = GetDomainCnt();
 					AddSummary(string.Format("[{0}],{1}", "node", "domaincnt"), nCount.ToString());
 					// Get object index and length
-					String m_Exe = string.Format("{0}.String", this.GetType().Namespace);
-					ResourceManager m_RM = new ResourceManager(m_Exe, Assembly.GetExecutingAssembly());
+					String strResourceName = string.Format("{0}.String", this.GetType().Namespace);
+					ResourceManager resources = new ResourceManager(strResourceName, Assembly.GetExecutingAssembly());
 					for (int i = 1; i < nCount + 1; i ++)
 					{
 						// The summary takes the first four characters as the index, which assumes
 						// a four-digit hex index.
 						AddSummary(string.Format("[{0}],{1}", "node", "domain" + i.ToString().PadLeft(2, '0')), m_api[string.Format("[{0}],{1}", "node", "domain" + i.ToString().PadLeft(2, '0'))].ToString().Substring(0,4));
-						AddSummary(m_RM.GetString("Length"), uint.Parse(m_api[string.Format("[{0}],{1}", "node", "domain" + i.ToString().PadLeft(2, '0'))].ToString().Substring(5)).ToString());
+						AddSummary(resources.GetString("Length"), uint.Parse(m_api[string.Format("[{0}],{1}", "node", "domain" + i.ToString().PadLeft(2, '0'))].ToString().Substring(5)).ToString());
 					}
 				}
                 UpdateCustomListView(false);
@@ -502,7 +502,7 @@ namespace BradeVel.Drivers.CANOPENS
 			listView1.Items.Clear();
 		}
 
-		private void UpdateCustomListView(bool domainCntCanged)
+		private void UpdateCustomListView(bool domainCntChanged)
 		{
 			listView1.Items.Clear();
 			ListViewItem lvi;
@@ -524,7 +524,7 @@ namespace BradeVel.Drivers.CANOPENS
 			{
 				// Each new index is the base plus the current count. With three objects, the new
 				// one is base + 3.
-				stCustomConfig.m_ulObjectIndex = (uint)CANopensDef.DOMAIN_OBJECTS[0] + uint.Parse(m_alCustomConfig.Count.ToString());
+				stCustomConfig.m_ulObjectIndex = CANopensDef.DOMAIN_OBJECTS[0] + (uint)m_alCustomConfig.Count;
 				uint total = 0;
 				for(int i = 0; i < m_alCustomConfig.Count; i ++)
 				{
@@ -539,10 +539,10 @@ namespace BradeVel.Drivers.CANOPENS
 					stCustomConfig.m_usLength = (ushort)(3072 - total);
 					if (stCustomConfig.m_usLength == 0)
 					{
-						String m_Exe = string.Format("{0}.String", this.GetType().Namespace);
-						ResourceManager m_RM = new ResourceManager(m_Exe, Assembly.GetExecutingAssembly());
-						String message = m_RM.GetString("MaxTotalDomain");
-						String title = m_RM.GetString("MaxTotalDomainHeader");
+						String strResourceName = string.Format("{0}.String", this.GetType().Namespace);
+						ResourceManager resources = new ResourceManager(strResourceName, Assembly.GetExecutingAssembly());
+						String message = resources.GetString("MaxTotalDomain");
+						String title = resources.GetString("MaxTotalDomainHeader");
 						MessageBox.Show(this, message, title, MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 						return;
 					}
@@ -575,10 +575,10 @@ namespace BradeVel.Drivers.CANOPENS
 			}
 			else
 			{
-				String m_Exe = string.Format("{0}.String", this.GetType().Namespace);
-				ResourceManager m_RM = new ResourceManager(m_Exe, Assembly.GetExecutingAssembly());
-				String message = m_RM.GetString("MandatoryDomain");
-				String info = m_RM.GetString("info");
+				String strResourceName = string.Format("{0}.String", this.GetType().Namespace);
+				ResourceManager resources = new ResourceManager(strResourceName, Assembly.GetExecutingAssembly());
+				String message = resources.GetString("MandatoryDomain");
+				String info = resources.GetString("info");
 				MessageBox.Show(this, message, info, MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 			}
 		}
@@ -632,15 +632,13 @@ namespace BradeVel.Drivers.CANOPENS
 					}
 					// The edited length is cut to what the 3072 cap leaves. For example, others
 					// totalling 3000 and a request of 100 gives 72.
-					if (total <= (uint)(3072 - stCustomConfig.m_usLength))
-						stCustomConfig.m_usLength = stCustomConfig.m_usLength;
-					else
+					if (total > (uint)(3072 - stCustomConfig.m_usLength))
 					{
 						stCustomConfig.m_usLength = (ushort)(3072 - total);
-						String m_Exe = string.Format("{0}.String", this.GetType().Namespace);
-						ResourceManager m_RM = new ResourceManager(m_Exe, Assembly.GetExecutingAssembly());
-						String message = m_RM.GetString("MaxTotalDomain");
-						String info = m_RM.GetString("info");
+						String strResourceName = string.Format("{0}.String", this.GetType().Namespace);
+						ResourceManager resources = new ResourceManager(strResourceName, Assembly.GetExecutingAssembly());
+						String message = resources.GetString("MaxTotalDomain");
+						String info = resources.GetString("info");
 						MessageBox.Show(this, message, info, MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 					}
 
@@ -653,10 +651,10 @@ namespace BradeVel.Drivers.CANOPENS
 			}
 			else
 			{
-				String m_Exe = string.Format("{0}.String", this.GetType().Namespace);
-				ResourceManager m_RM = new ResourceManager(m_Exe, Assembly.GetExecutingAssembly());
-				String message = m_RM.GetString("SelectItem");
-				String info = m_RM.GetString("info");
+				String strResourceName = string.Format("{0}.String", this.GetType().Namespace);
+				ResourceManager resources = new ResourceManager(strResourceName, Assembly.GetExecutingAssembly());
+				String message = resources.GetString("SelectItem");
+				String info = resources.GetString("info");
 				MessageBox.Show(this, message, info, MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 			}
 		}
