@@ -245,10 +245,9 @@ namespace BradeVel.Drivers.CANOPENS
                 string strResourceName = String.Format("{0}.String", this.GetType().Namespace);
                 System.Resources.ResourceManager resources = new System.Resources.ResourceManager(strResourceName, System.Reflection.Assembly.GetExecutingAssembly());
 		        
-                string strFormatingString = resources.GetString("SlaveIDError");
-                string str = strFormatingString + " " + udSlaveID.Minimum.ToString() + "-" + udSlaveID.Maximum.ToString();
+                string strMessage = resources.GetString("SlaveIDError") + " " + udSlaveID.Minimum.ToString() + "-" + udSlaveID.Maximum.ToString();
                
-                MessageBox.Show(str, resources.GetString("Name"));
+                MessageBox.Show(strMessage, resources.GetString("Name"));
 
                 udSlaveID.Focus();
                 // Any nonzero result reports failure; 0 means the exchange completed.
@@ -293,8 +292,7 @@ namespace BradeVel.Drivers.CANOPENS
                 string strResourceName = String.Format("{0}.String", this.GetType().Namespace);
                 System.Resources.ResourceManager resources = new System.Resources.ResourceManager(strResourceName, System.Reflection.Assembly.GetExecutingAssembly());
 
-                string strFormatingString = resources.GetString("AutoBaudSelected");
-                errorProvider1.SetError(cbSpeed, strFormatingString);
+                errorProvider1.SetError(cbSpeed, resources.GetString("AutoBaudSelected"));
             }
             else
             {
